@@ -98,9 +98,11 @@ namespace UnityEngine
 
         internal static void Send(Component component, string message)
         {
+            if (!(component is MonoBehaviour))
+                return;
             MethodInfo method = component.GetType().GetMethod(message,
                 BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-            if (!(component is MonoBehaviour) || method == null)
+            if (method == null)
                 return;
             try
             {
