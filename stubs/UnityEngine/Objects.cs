@@ -154,18 +154,15 @@ namespace UnityEngine
     {
     }
 
+    /// <summary>Nothing is rendered, so a texture keeps no pixels.</summary>
     public class Texture2D : Texture
     {
-        readonly Color[] pixels;
-
         public Texture2D(int width, int height)
         {
-            pixels = new Color[width * height];
         }
 
         public void SetPixels(Color[] colors)
         {
-            Array.Copy(colors, pixels, pixels.Length);
         }
 
         public void Apply()
