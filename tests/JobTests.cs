@@ -10,9 +10,9 @@ using Xunit;
 /// <summary>One test a job, through the player's own scenes and commands.</summary>
 public class JobTests
 {
-    static GameObject Obj(string name) => Host.Objects.First(o => o.name == name);
+    internal static GameObject Obj(string name) => Host.Objects.First(o => o.name == name);
 
-    static int Count(string name) => Host.Objects.Count(o => o.name == name);
+    internal static int Count(string name) => Host.Objects.Count(o => o.name == name);
 
     static void Near(float expected, float actual, float tolerance = 0.01f) =>
         Assert.True(Math.Abs(expected - actual) <= tolerance, $"expected {expected}, got {actual}");

@@ -1,12 +1,10 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
+using static JobTests;
 
 /// <summary>Rules the demos and menus rest on, beyond each job's own path.</summary>
 public class RuleTests
 {
-    static GameObject Obj(string name) => Host.Objects.First(o => o.name == name);
-
     [Fact]
     public void TargetMarkersFollowTheSlidersAndTheConeBobsUpright()
     {
@@ -29,10 +27,10 @@ public class RuleTests
         Player.Do("click START");
         Player.Do("wait 20.1");
         Vector3 vehicle = Obj("Vehicle").transform.position;
-        int spots = Host.Objects.Count(o => o.name == "RedSpot(Clone)");
+        int spots = Count("RedSpot(Clone)");
         Player.Do("wait 1");
         Assert.Equal(vehicle, Obj("Vehicle").transform.position);
-        Assert.Equal(spots, Host.Objects.Count(o => o.name == "RedSpot(Clone)"));
+        Assert.Equal(spots, Count("RedSpot(Clone)"));
     }
 
     [Fact]
