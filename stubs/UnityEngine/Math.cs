@@ -118,7 +118,6 @@ namespace UnityEngine
 
         public float this[int index]
         {
-            get => index switch { 0 => r, 1 => g, 2 => b, 3 => a, _ => throw new IndexOutOfRangeException("Invalid Color index(" + index + ")!") };
             set
             {
                 switch (index)
@@ -127,7 +126,7 @@ namespace UnityEngine
                     case 1: g = value; break;
                     case 2: b = value; break;
                     case 3: a = value; break;
-                    default: throw new IndexOutOfRangeException("Invalid Color index(" + index + ")!");
+                    default: throw new IndexOutOfRangeException();
                 }
             }
         }
