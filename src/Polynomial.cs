@@ -114,34 +114,32 @@ public class Polynomial : MonoBehaviour
             if (simTime <= T & simTime > 0)
             {                
            
-                // The simTime > 0 guard above is what keeps this expression finite, since every
-                // term divides by a power of simTime. The trig argument simTime*(5t²-5tT-tδ)/t²
-                // reduces to 5·simTime-5T-deltaf, in radians. For example, T=5, deltaf=0,
-                // simTime=5 gives sin(0) and cos(0). Every term also divides by T and by
-                // (5T+16·deltaf), so both must be non-zero for a finite result.
-                coordX = (float)((1 / 60f) * (simTime * (-(((240 * Mathf.Sin((simTime * (5 * (simTime * simTime) - 5 * simTime * T - simTime * deltaf) / (simTime * simTime)))) * (5 * T + deltaf) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * ( simTime * simTime * simTime * simTime)) / (simTime * simTime * simTime * simTime * simTime * (5 * T + 16 * deltaf)) +
-                (750 * Mathf.Sin((simTime * (5 * (simTime * simTime) - 5 * simTime * T - simTime * deltaf) / (simTime * simTime)))) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * (simTime * simTime * simTime) / (simTime * simTime * simTime * (5 * T + 16 * deltaf)) +
-                (120 * Mathf.Sin((simTime * (5 * (simTime * simTime) - 5 * simTime * T - simTime * deltaf) / (simTime * simTime)))) * (5 * T + deltaf) * (15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf - 20 * xf * Mathf.Sin(deltaf) + 20 * zf * Mathf.Cos(deltaf)) * (simTime * simTime) / (simTime * simTime * simTime * (5 * T + 16 * deltaf)) +
-               (600 * Mathf.Cos((simTime * (5 * (simTime * simTime) - 5 * simTime * T - simTime * deltaf) / (simTime * simTime)))) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * (simTime * simTime) / (simTime * simTime * simTime * (5 * T + 16 * deltaf)) - (450 * Mathf.Sin((simTime * (5 * (simTime * simTime) - 5 * simTime * T - simTime * deltaf) / (simTime * simTime)))) * (15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf - 20 * xf * Mathf.Sin(deltaf) + 20 * zf * Mathf.Cos(deltaf)) * simTime / (T * (5 * T + 16 * deltaf)) -
-               (180 * Mathf.Cos((simTime * (5 * (simTime * simTime) - 5 * simTime * T - simTime * deltaf) / (simTime * simTime)))) * (15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf - 20 * xf * Mathf.Sin(deltaf) + 20 * zf * Mathf.Cos(deltaf)) / (T * (5 * T + 16 * deltaf))
-                ))));
+                // The trig argument simTime·(5T²-5·simTime·T-simTime·deltaf)/T² is the heading
+                // below in radians: 0 at the start and -deltaf at simTime = T. Every term divides
+                // by a power of T and by (5T+16·deltaf), so both must be non-zero for a finite
+                // result.
+                coordX = (float)((1 / 60f) * (simTime * (-((240 * Mathf.Sin((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (5 * T + deltaf) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * ( simTime * simTime * simTime * simTime)) / (T * T * T * T * T * (5 * T + 16 * deltaf)) +
+                (750 * Mathf.Sin((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * (simTime * simTime * simTime) / (T * T * T * (5 * T + 16 * deltaf)) +
+                (120 * Mathf.Sin((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (5 * T + deltaf) * (15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf - 20 * xf * Mathf.Sin(deltaf) + 20 * zf * Mathf.Cos(deltaf)) * (simTime * simTime) / (T * T * T * (5 * T + 16 * deltaf)) +
+               (600 * Mathf.Cos((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * (simTime * simTime) / (T * T * T * (5 * T + 16 * deltaf)) - (450 * Mathf.Sin((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf - 20 * xf * Mathf.Sin(deltaf) + 20 * zf * Mathf.Cos(deltaf)) * simTime / (T * (5 * T + 16 * deltaf)) -
+               (180 * Mathf.Cos((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf - 20 * xf * Mathf.Sin(deltaf) + 20 * zf * Mathf.Cos(deltaf)) / (T * (5 * T + 16 * deltaf))
+                )));
 
 
 
-                // This has the same structure as coordX, with the same reduced trig argument
-                // 5·simTime-5T-deltaf. The same non-zero conditions apply to simTime, T and
-                // (5T+16·deltaf).
-                coordZ = (float)((1 / 60f) * (simTime * (-(((1200 * Mathf.Sin(deltaf) * T * zf + 960 * Mathf.Sin(deltaf) * deltaf * zf + 1200 * Mathf.Cos(deltaf) * T * xf + 960 * Mathf.Cos(deltaf) * deltaf * xf - 1440 * xf * Mathf.Sin(deltaf) + 1440 * zf * Mathf.Cos(deltaf)) * (5 * T + deltaf) * (simTime * simTime * simTime * simTime) * Mathf.Cos(simTime * (5 * (simTime * simTime) - 5 * simTime * T - simTime * deltaf) / (simTime * simTime))) / (simTime * simTime * simTime * simTime * simTime * (5 * T + 16 * deltaf)) +
-               (3750 * Mathf.Sin(deltaf) * T * zf + 3000 * Mathf.Sin(deltaf) * deltaf * zf + 3750 * Mathf.Cos(deltaf) * T * xf + 3000 * Mathf.Cos(deltaf) * deltaf * xf - 4500 * xf * Mathf.Sin(deltaf) + 4500 * zf * Mathf.Cos(deltaf)) * (simTime * simTime * simTime) * Mathf.Cos(simTime * (5 * (simTime * simTime) - 5 * simTime * T - simTime * deltaf) / (simTime * simTime)) / (simTime * simTime * simTime * (5 * T + 16 * deltaf)) +
-               (1800 * Mathf.Sin(deltaf) * T * zf + 960 * Mathf.Sin(deltaf) * deltaf * zf + 1800 * Mathf.Cos(deltaf) * T * xf + 960 * Mathf.Cos(deltaf) * deltaf * xf - 2400 * xf * Mathf.Sin(deltaf) + 2400 * zf * Mathf.Cos(deltaf)) * (5 * T + deltaf) * (simTime * simTime) * Mathf.Cos(simTime * (5 * (simTime * simTime) - 5 * simTime * T - simTime * deltaf) / (simTime * simTime)) / (simTime * simTime * simTime * (5 * T + 16 * deltaf)) -
-               (6750 * Mathf.Sin(deltaf) * T * zf + 3600 * Mathf.Sin(deltaf) * deltaf * zf + 6750 * Mathf.Cos(deltaf) * T * xf + 3600 * Mathf.Cos(deltaf) * deltaf * xf - 9000 * xf * Mathf.Sin(deltaf) + 9000 * zf * Mathf.Cos(deltaf)) * simTime * Mathf.Cos(simTime * (5 * (simTime * simTime) - 5 * simTime * T - simTime * deltaf) / (simTime * simTime)) / (T * (5 * T + 16 * deltaf)) -
-               (600 * Mathf.Sin(simTime * (5 * (simTime * simTime) - 5 * simTime * T - simTime * deltaf) / (simTime * simTime))) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * (simTime * simTime) / (simTime * simTime * simTime * (5 * T + 16 * deltaf)) +
-               (180 * Mathf.Sin(simTime * (5 * (simTime * simTime) - 5 * simTime * T - simTime * deltaf) / (simTime * simTime))) * (15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf - 20 * xf * Mathf.Sin(deltaf) + 20 * zf * Mathf.Cos(deltaf)) / (T * (5 * T + 16 * deltaf))
-                )))); //MATRICE DELLE COORDINATE Z (m ideale)
-                // The factor t²·(1/t²) is 1, so this is -(5T+deltaf-5·simTime) radians converted
-                // to degrees. The negative sign flips the sense of rotation. Example: T=5,
-                // deltaf=0.5, simTime=5 gives -0.5 rad, about -28.6°.
-                direction = -57.295776f * ((5 * T + deltaf) * (simTime * simTime) * (1 / (simTime * simTime)) - 5 * simTime); //MATRICE DELLA DIREZIONE
+                // This has the same structure as coordX, with the same trig argument. The same
+                // non-zero conditions apply to T and (5T+16·deltaf).
+                coordZ = (float)((1 / 60f) * (simTime * (-((1200 * Mathf.Sin(deltaf) * T * zf + 960 * Mathf.Sin(deltaf) * deltaf * zf + 1200 * Mathf.Cos(deltaf) * T * xf + 960 * Mathf.Cos(deltaf) * deltaf * xf - 1440 * xf * Mathf.Sin(deltaf) + 1440 * zf * Mathf.Cos(deltaf)) * (5 * T + deltaf) * (simTime * simTime * simTime * simTime) * Mathf.Cos(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T))) / (T * T * T * T * T * (5 * T + 16 * deltaf)) +
+               (3750 * Mathf.Sin(deltaf) * T * zf + 3000 * Mathf.Sin(deltaf) * deltaf * zf + 3750 * Mathf.Cos(deltaf) * T * xf + 3000 * Mathf.Cos(deltaf) * deltaf * xf - 4500 * xf * Mathf.Sin(deltaf) + 4500 * zf * Mathf.Cos(deltaf)) * (simTime * simTime * simTime) * Mathf.Cos(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)) / (T * T * T * (5 * T + 16 * deltaf)) +
+               (1800 * Mathf.Sin(deltaf) * T * zf + 960 * Mathf.Sin(deltaf) * deltaf * zf + 1800 * Mathf.Cos(deltaf) * T * xf + 960 * Mathf.Cos(deltaf) * deltaf * xf - 2400 * xf * Mathf.Sin(deltaf) + 2400 * zf * Mathf.Cos(deltaf)) * (5 * T + deltaf) * (simTime * simTime) * Mathf.Cos(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)) / (T * T * T * (5 * T + 16 * deltaf)) -
+               (6750 * Mathf.Sin(deltaf) * T * zf + 3600 * Mathf.Sin(deltaf) * deltaf * zf + 6750 * Mathf.Cos(deltaf) * T * xf + 3600 * Mathf.Cos(deltaf) * deltaf * xf - 9000 * xf * Mathf.Sin(deltaf) + 9000 * zf * Mathf.Cos(deltaf)) * simTime * Mathf.Cos(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)) / (T * (5 * T + 16 * deltaf)) -
+               (600 * Mathf.Sin(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T))) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * (simTime * simTime) / (T * T * T * (5 * T + 16 * deltaf)) +
+               (180 * Mathf.Sin(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T))) * (15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf - 20 * xf * Mathf.Sin(deltaf) + 20 * zf * Mathf.Cos(deltaf)) / (T * (5 * T + 16 * deltaf))
+                ))); //MATRICE DELLE COORDINATE Z (m ideale)
+                // This is 5·simTime-(5T+deltaf)·simTime²/T² radians, the integral of u1 below,
+                // converted to degrees. Example: T=5, deltaf=0.5, simTime=5 gives -0.5 rad, about
+                // -28.6°.
+                direction = -57.295776f * ((5 * T + deltaf) * (simTime * simTime) * (1 / (T * T)) - 5 * simTime); //MATRICE DELLA DIREZIONE
                 // The drift factors multiply absolute world coordinates. The drifted path is
                 // therefore scaled about the world origin, not about the start position. A
                 // negative factor mirrors the path.
@@ -168,10 +166,9 @@ public class Polynomial : MonoBehaviour
                 // This is linear in simTime and equals 5 at the start. Example: T=5, deltaf=0,
                 // simTime=5 gives -2·25·5/25+5 = -5.
                 u1 = -2 * (5 * T + deltaf) * simTime * (1 / (T * T)) + 5; //MATRICE DELLA VELOCITA' LINEARE, CALCOLATA SEMPRE CON OFFSET XF,ZF,DELTAF E DRIFT PARAMETERS
-                // Only the first term depends on time, falling as 1/simTime. The simTime > 0 guard
-                // keeps it finite. The value is shown in OnGUI and is not applied to either
-                // transform.
-                u2 = 30 * (5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf + 5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 6 * zf * Mathf.Cos(deltaf) - 6 * xf * Mathf.Sin(deltaf)) * (simTime * simTime) * (1 / (simTime * simTime * simTime)) * (1 / (5 * T + 16 * deltaf)) - 3 * (15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf + 15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 20 * zf * Mathf.Cos(deltaf) - 20 * xf * Mathf.Sin(deltaf)) * (1 / T) * (1 / (5 * T + 16 * deltaf)); //MATRICE DELLA VELOCITA' DI STEERING, CALCOLATA SEMPRE CON OFFSET XF,ZF,DELTAF E DRIFT PARAMETERS
+                // Only the first term depends on time, growing as simTime². The value is shown in
+                // OnGUI and is not applied to either transform.
+                u2 = 30 * (5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf + 5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 6 * zf * Mathf.Cos(deltaf) - 6 * xf * Mathf.Sin(deltaf)) * (simTime * simTime) * (1 / (T * T * T)) * (1 / (5 * T + 16 * deltaf)) - 3 * (15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf + 15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 20 * zf * Mathf.Cos(deltaf) - 20 * xf * Mathf.Sin(deltaf)) * (1 / T) * (1 / (5 * T + 16 * deltaf)); //MATRICE DELLA VELOCITA' DI STEERING, CALCOLATA SEMPRE CON OFFSET XF,ZF,DELTAF E DRIFT PARAMETERS
 
             }
 
@@ -182,17 +179,18 @@ public class Polynomial : MonoBehaviour
             {
 
                 IdealVehicle.transform.position = new Vector3(xf, 0, zf); // muove il veicolo sulle coordinate (xf, zf) (m ideale)
-                // Here deltaf goes straight into Euler degrees, while the formulas above pass it
-                // to Sin/Cos as radians.
-                IdealVehicle.transform.rotation = Quaternion.Euler(0, deltaf, 0); // ruota il veicolo della direzione deltaf (m ideale)
+                // The heading the path formula reaches at simTime = T: deltaf radians, converted
+                // to degrees with the same sign as above.
+                direction = -57.295776f * deltaf;
+                IdealVehicle.transform.rotation = Quaternion.Euler(0, direction, 0); // ruota il veicolo della direzione deltaf (m ideale)
 
                 // This branch runs every step after T, so markers keep stacking on the target
                 // until the scene is reloaded.
-                Instantiate(greenSpot, new Vector3(xf, 0.001f, zf), Quaternion.Euler(0, deltaf, 0)); // ogni GameObject genera un nuovo Blocco GREEN (lungo la traiettoria si modella un percorso DASHED)
+                Instantiate(greenSpot, new Vector3(xf, 0.001f, zf), Quaternion.Euler(0, direction, 0)); // ogni GameObject genera un nuovo Blocco GREEN (lungo la traiettoria si modella un percorso DASHED)
 
                 ERRcoordX = driftX * xf; //MATRICE DELLE COORDINATE X (m reale)
                 ERRcoordZ = driftZ * zf; //MATRICE DELLE COORDINATE Z (m reale)
-                ERRdirection = driftDirection * deltaf; //MATRICE DELLA DIREZIONE (m reale)
+                ERRdirection = driftDirection * direction; //MATRICE DELLA DIREZIONE (m reale)
 
                 transform.position = new Vector3(ERRcoordX, 0, ERRcoordZ); // muove il veicolo sulle coordinate (ERRcoordX, ERRcoordZ) (m reale)
                 transform.rotation = Quaternion.Euler(0, ERRdirection, 0); // ruota il veicolo della direzione ERRdirrection (m reale)

@@ -101,10 +101,13 @@ public class JobTests
         Assert.Contains("label \"" + path.u1.ToString("f2") + "\"", Host.Drawn);
         Assert.Contains("label \"" + path.u2.ToString("f2") + "\"", Host.Drawn);
         Player.Do("wait 1.1");
+        Vector3[] trail = Host.Objects.Where(o => o.name == "GreenSpot(Clone)").Select(o => o.transform.position).ToArray();
+        for (int step = 1; step < trail.Length; step++)
+            Near(trail[step - 1], trail[step], 3f);
         Near(new Vector3(8f, 0f, -6f), Obj("IdealVehicle").transform.position);
-        Near(Quaternion.Euler(0f, 0.5f, 0f), Obj("IdealVehicle").transform.rotation);
+        Near(Quaternion.Euler(0f, -0.5f * 180f / Mathf.PI, 0f), Obj("IdealVehicle").transform.rotation);
         Near(new Vector3(16f, 0f, -6.6f), Obj("Vehicle").transform.position);
-        Near(Quaternion.Euler(0f, 0.55f, 0f), Obj("Vehicle").transform.rotation);
+        Near(Quaternion.Euler(0f, -0.55f * 180f / Mathf.PI, 0f), Obj("Vehicle").transform.rotation);
         Player.Do("click RESTART");
         Assert.Equal(0, Count("GreenSpot(Clone)"));
         Assert.Equal(10f, Obj("Vehicle").GetComponent<Polynomial>().xf);
