@@ -5,6 +5,8 @@ public class BeginButton : MonoBehaviour
 {
     public GUIStyle myButtonStyle;
     public Font myButtonFont;
+    private Texture2D normalTexture;
+    private Texture2D hoverTexture;
 
     /// <summary>
     /// Fills a solid texture; 300×300 means 90000 pixels.
@@ -31,16 +33,21 @@ public class BeginButton : MonoBehaviour
 	}
 
     /// <summary>
-    /// OnGUI runs several times per frame. Each call builds a new style and two new textures and
-    /// replaces any style set in the inspector.
+    /// OnGUI runs several times per frame. Each call builds a new style and replaces any style set
+    /// in the inspector; its two textures are made on the first call only.
     /// </summary>
     void OnGUI()
     {
         // Copying the skin's button style leaves the shared skin unchanged.
         myButtonStyle = new GUIStyle(GUI.skin.button);
 
-        myButtonStyle.normal.background = MyTex(300, 300, new Color(0f, 0f, 0f));
-        myButtonStyle.hover.background = MyTex(300, 300, new Color(255f, 255f, 255f));
+        if (normalTexture == null)
+        {
+            normalTexture = MyTex(300, 300, new Color(0f, 0f, 0f));
+            hoverTexture = MyTex(300, 300, new Color(255f, 255f, 255f));
+        }
+        myButtonStyle.normal.background = normalTexture;
+        myButtonStyle.hover.background = hoverTexture;
         myButtonStyle.font = myButtonFont;
         myButtonStyle.fontSize = 26;
         myButtonStyle.normal.textColor = Color.white;

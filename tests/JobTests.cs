@@ -46,6 +46,10 @@ public class JobTests
         Assert.Contains("texture \"laferrari 3\"", Host.Drawn);
         Assert.Contains("label \"Point to Point Path Planning   Chained Form Algorithm\"", Host.Drawn);
         Assert.Contains("button \"Press Here or  Any Key to Continue\"", Host.Drawn);
+        BeginButton button = Obj("MainCamera").GetComponent<BeginButton>();
+        Texture2D background = button.myButtonStyle.normal.background;
+        Player.Do("wait 0.1");
+        Assert.Same(background, button.myButtonStyle.normal.background);
         Opens("BeginScene", ("key A", "SetupScene"), ("click Press Here", "SetupScene"));
     }
 
