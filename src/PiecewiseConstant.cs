@@ -84,7 +84,7 @@ public class PiecewiseConstant : MonoBehaviour
 		freccia.transform.position=new Vector3(xf,1.2f,zf);
 		frecciaterra.transform.position=new Vector3(xf,0f,zf);
 		
-		if (Switch==false)
+		if (Switch==false && deltaf!=0)
 		{
 			
 			// Measured from the START press, so each run begins at zero regardless of scene time.
@@ -97,20 +97,20 @@ public class PiecewiseConstant : MonoBehaviour
 			// Constant over the whole run so the heading turns linearly; after 20 s the total turn
 			// is 20·0.05·deltaf = deltaf.
 			u1=-0.05f*deltaf;
-			// Divides by deltaf, so deltaf = 0 gives NaN or infinity and the vehicle positions
-			// become invalid.
+			// Divides by deltaf, so the run waits while deltaf is 0 instead of moving the vehicles
+			// to NaN.
 			u21=-(deltaf*zf*Mathf.Sin(deltaf)+deltaf*xf*Mathf.Cos(deltaf)-4*xf*Mathf.Sin(deltaf)+4*zf*Mathf.Cos(deltaf))*(1/(20*deltaf));		
 			u22=(3*deltaf*zf*Mathf.Sin(deltaf)+3*deltaf*xf*Mathf.Cos(deltaf)-4*xf*Mathf.Sin(deltaf)+4*zf*Mathf.Cos(deltaf))*(1/(20*deltaf));
 			
 			
-			// The steering input switches at 20 s, but the simulation branch below treats 10 s as
-			// the boundary between segments and stops at 20 s.
-			if (simTime<=20)
+			// The steering input switches at 10 s, where the simulation branch below starts its
+			// second segment.
+			if (simTime<=10)
 			{
 				u2=u21;
 			}
 			
-			if (simTime>20)
+			if (simTime>10)
 			{
 				u2=u22;
 			}

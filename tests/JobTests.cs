@@ -148,6 +148,10 @@ public class JobTests
         Assert.InRange(Count("GreenSpot(Clone)"), 995, 1001);
         Player.Do("click RESTART");
         Assert.Equal(("PlayPw", 0), (Host.Scene, Count("GreenSpot(Clone)")));
+        Player.Do("slide 3 0");
+        Player.Do("click START");
+        Player.Do("wait 1");
+        Assert.Equal(new Vector3(0f, 0f, 0f), Obj("Vehicle").transform.position);
         Player.Do("click MAIN MENU");
         Assert.Equal("SetupScene", Host.Scene);
     }
