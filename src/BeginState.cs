@@ -42,9 +42,9 @@ public class BeginState : MonoBehaviour
         }
 
         
-        // The Y offset is measured up from the bottom edge, so screens shorter than 1000 pixels
-        // put the title above the top.
-        GUI.Label(new Rect(Screen.width / 2 - 150, Screen.height - 1000, 500, 200)
+        // The Y offset is measured up from the bottom edge and held at the top edge on screens
+        // shorter than 1000 pixels.
+        GUI.Label(new Rect(Screen.width / 2 - 150, Mathf.Max(0, Screen.height - 1000), 500, 200)
         , "Point to Point Path Planning \n Chained Form Algorithm", GetComponent<Camera>().GetComponentInChildren<SetupLabel>().myLabel);
     }
 }

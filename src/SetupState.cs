@@ -78,8 +78,8 @@ public class SetupState : MonoBehaviour {
 	void OnGUI()
 	{
         // The label is placed 850 pixels up from the bottom, so its position depends on screen
-        // height.
-        GUI.Label(new Rect(Screen.width/2-580, Screen.height- 850, 500, 100)
+        // height; on screens shorter than 850 pixels it is held at the top edge.
+        GUI.Label(new Rect(Screen.width/2-580, Mathf.Max(0, Screen.height- 850), 500, 100)
 			, "Hold Spacebar to pause rotation", GetComponent<Camera>().GetComponentInChildren<SetupLabel>().myLabel);
 	}
 	

@@ -34,7 +34,7 @@ public class TheoryPwState : MonoBehaviour
 
 	private void OnGUI()
 	{
-        GUI.Label(new Rect(Screen.width - 300, Screen.height - 780, 200, 300)
+        GUI.Label(new Rect(Screen.width - 300, Mathf.Max(0, Screen.height - 780), 200, 300)
             , "Return to Main Menu \nwith the button \n or pressing Esc", GetComponent<Camera>().GetComponentInChildren<SetupLabel>().myLabel);
 
         GUI.Label(new Rect(Screen.width - 300, Screen.height -460, 200, 300)

@@ -10,7 +10,7 @@ public class TheorySinState : MonoBehaviour
     // Use this for initialization.
     void Start () {
 		if (SceneManager.GetActiveScene().name != "TheorySin")
-			SceneManager.LoadScene("TheoryScene");	
+			SceneManager.LoadScene("TheorySin");	
 	}
 	
 	// Update is called once per frame.
@@ -32,8 +32,8 @@ public class TheorySinState : MonoBehaviour
 	private void OnGUI()
 	{
         // Both labels share the SetupLabel style and sit at fixed distances up from the bottom
-        // edge.
-        GUI.Label(new Rect(Screen.width - 300, Screen.height - 780, 200, 300)
+        // edge; the first is held at the top edge on screens shorter than 780 pixels.
+        GUI.Label(new Rect(Screen.width - 300, Mathf.Max(0, Screen.height - 780), 200, 300)
             , "Return to Main Menu \nwith the button \n or pressing Esc", GetComponent<Camera>().GetComponentInChildren<SetupLabel>().myLabel);
 
         GUI.Label(new Rect(Screen.width - 300, Screen.height -460, 200, 300)

@@ -91,6 +91,8 @@ namespace UnityEngine
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
 
         public static int RoundToInt(float f) => (int)Math.Round(f);
+
+        public static int Max(int a, int b) => Math.Max(a, b);
     }
 
     public struct Color
