@@ -115,11 +115,9 @@ public static class Player
 
     static string Show(GameObject o)
     {
-        Quaternion q = o.transform.rotation;
-        float pitch = (float)(Math.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1)) * 180 / Math.PI);
-        float yaw = (float)(Math.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y)) * 180 / Math.PI);
-        float roll = (float)(Math.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z)) * 180 / Math.PI);
-        StringBuilder text = new StringBuilder($"{o.name}: position {o.transform.position}, rotation {new Vector3(pitch, yaw, roll)}, active {o.activeSelf}");
+        Vector3 e = o.transform.eulerAngles;
+        Vector3 rotation = new Vector3(Mathf.DeltaAngle(0f, e.x), Mathf.DeltaAngle(0f, e.y), Mathf.DeltaAngle(0f, e.z));
+        StringBuilder text = new StringBuilder($"{o.name}: position {o.transform.position}, rotation {rotation}, active {o.activeSelf}");
         if (o.GetComponent<Camera>() is Camera camera)
             text.Append($", camera enabled {camera.enabled}");
         if (o.GetComponent<Renderer>() is Renderer renderer)

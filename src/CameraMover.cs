@@ -19,11 +19,10 @@ public class CameraMover : MonoBehaviour
 
 		rotationCameraX=80f;
 
-		// transform.rotation.y is a quaternion component, not an Euler angle in degrees, so this
-		// seeds the slider with a value near zero rather than the actual yaw.
-		rotationCameraY = transform.rotation.y; 
+		// The yaw is seeded within the slider's -180 to 180 range.
+		rotationCameraY = Mathf.DeltaAngle(0f, transform.eulerAngles.y); 
 
-		rotationCameraZ = transform.rotation.z; 
+		rotationCameraZ = transform.eulerAngles.z; 
 
 	}
 	

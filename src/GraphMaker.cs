@@ -29,8 +29,8 @@ public class GraphMaker : MonoBehaviour {
 
         // One dot per frame, so dot spacing along x depends on frame rate. Elapsed seconds drive
         // x, and the dots sit 20 units ahead in z.
-        Instantiate(puntino, new Vector3(transform.position.x+Time.timeSinceLevelLoad, (transform.position.y + u1), transform.position.z+20), Quaternion.Euler(new Vector3(90 + transform.rotation.x, transform.rotation.y, transform.rotation.z)));
+        Instantiate(puntino, new Vector3(transform.position.x+Time.timeSinceLevelLoad, (transform.position.y + u1), transform.position.z+20), Quaternion.Euler(new Vector3(90 + transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z)));
         // The white dot tracks y = t as a reference line.
-        Instantiate(puntinoBianco, new Vector3(transform.position.x + Time.timeSinceLevelLoad, (transform.position.y + Time.timeSinceLevelLoad), transform.position.z + 20), Quaternion.Euler(new Vector3(90 + transform.rotation.x, transform.rotation.y, transform.rotation.z)));
+        Instantiate(puntinoBianco, new Vector3(transform.position.x + Time.timeSinceLevelLoad, (transform.position.y + Time.timeSinceLevelLoad), transform.position.z + 20), Quaternion.Euler(new Vector3(90 + transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z)));
 	}
 }

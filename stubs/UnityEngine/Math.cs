@@ -93,6 +93,13 @@ namespace UnityEngine
         public static int RoundToInt(float f) => (int)Math.Round(f);
 
         public static int Max(int a, int b) => Math.Max(a, b);
+
+        /// <summary>The turn from current to target, in degrees within (-180, 180].</summary>
+        public static float DeltaAngle(float current, float target)
+        {
+            float delta = ((target - current) % 360f + 360f) % 360f;
+            return delta > 180f ? delta - 360f : delta;
+        }
     }
 
     public struct Color

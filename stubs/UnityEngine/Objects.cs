@@ -96,6 +96,20 @@ namespace UnityEngine
         public Vector3 position = new Vector3(0f, 0f, 0f);
         public Quaternion rotation = new Quaternion(0f, 0f, 0f, 1f);
 
+        /// <summary>The rotation as the angles Quaternion.Euler takes, each in [0, 360) degrees.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Quaternion q = rotation;
+                return new Vector3(Degrees(Math.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1))),
+                    Degrees(Math.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y))),
+                    Degrees(Math.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z))));
+            }
+        }
+
+        static float Degrees(double radians) => (float)((radians * 180 / Math.PI + 360) % 360);
+
         public Quaternion localRotation
         {
             get => rotation;
