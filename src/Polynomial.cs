@@ -179,8 +179,8 @@ public class Polynomial : MonoBehaviour
             {
 
                 IdealVehicle.transform.position = new Vector3(xf, 0, zf); // muove il veicolo sulle coordinate (xf, zf) (m ideale)
-                // The heading the path formula reaches at simTime = T: deltaf radians, converted
-                // to degrees with the same sign as above.
+                // The heading the path formula reaches at simTime = T: -deltaf radians, converted
+                // to degrees as above.
                 direction = -57.295776f * deltaf;
                 IdealVehicle.transform.rotation = Quaternion.Euler(0, direction, 0); // ruota il veicolo della direzione deltaf (m ideale)
 
