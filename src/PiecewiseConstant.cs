@@ -67,8 +67,8 @@ public class PiecewiseConstant : MonoBehaviour
 
 
 		
-		freccia=Instantiate(cone, new Vector3(xf,1.2f,zf), Quaternion.Euler(270f,0f,0f)) as GameObject;
-		frecciaterra=Instantiate(conetarget, new Vector3(xf,0f,zf), Quaternion.Euler(0f,0f,0f)) as GameObject;
+		freccia=Instantiate(cone, new Vector3(xf,1.2f,zf), Quaternion.Euler(270f,0f,0f));
+		frecciaterra=Instantiate(conetarget, new Vector3(xf,0f,zf), Quaternion.Euler(0f,0f,0f));
 
 	}
 	

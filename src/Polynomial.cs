@@ -72,8 +72,8 @@ public class Polynomial : MonoBehaviour
         direction = transform.rotation.y; //recupero direzione al momento di avvio (m ideale)
 
 
-        freccia = (GameObject)GameObject.Instantiate(cone, new Vector3(xf, 1.2f, zf), Quaternion.Euler(270, 0, 0)); //inizializzo cono target por la precisione del veicolo m ideale
-        frecciaterra = (GameObject)GameObject.Instantiate(conetarget, new Vector3(xf, 0f, zf), Quaternion.Euler(0, 0, 0)); //inizializzo cerchio target sul pavimento per la precisione del veicolo m reale
+        freccia = Instantiate(cone, new Vector3(xf, 1.2f, zf), Quaternion.Euler(270, 0, 0)); //inizializzo cono target por la precisione del veicolo m ideale
+        frecciaterra = Instantiate(conetarget, new Vector3(xf, 0f, zf), Quaternion.Euler(0, 0, 0)); //inizializzo cerchio target sul pavimento per la precisione del veicolo m reale
 
 
 
@@ -118,24 +118,24 @@ public class Polynomial : MonoBehaviour
                 // below in radians: 0 at the start and -deltaf at simTime = T. Every term divides
                 // by a power of T and by (5T+16·deltaf), so both must be non-zero for a finite
                 // result.
-                coordX = (float)((1 / 60f) * (simTime * (-((240 * Mathf.Sin((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (5 * T + deltaf) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * ( simTime * simTime * simTime * simTime)) / (T * T * T * T * T * (5 * T + 16 * deltaf)) +
+                coordX = (1 / 60f) * (simTime * (-((240 * Mathf.Sin((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (5 * T + deltaf) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * ( simTime * simTime * simTime * simTime)) / (T * T * T * T * T * (5 * T + 16 * deltaf)) +
                 (750 * Mathf.Sin((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * (simTime * simTime * simTime) / (T * T * T * (5 * T + 16 * deltaf)) +
                 (120 * Mathf.Sin((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (5 * T + deltaf) * (15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf - 20 * xf * Mathf.Sin(deltaf) + 20 * zf * Mathf.Cos(deltaf)) * (simTime * simTime) / (T * T * T * (5 * T + 16 * deltaf)) +
                (600 * Mathf.Cos((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * (simTime * simTime) / (T * T * T * (5 * T + 16 * deltaf)) - (450 * Mathf.Sin((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf - 20 * xf * Mathf.Sin(deltaf) + 20 * zf * Mathf.Cos(deltaf)) * simTime / (T * (5 * T + 16 * deltaf)) -
                (180 * Mathf.Cos((simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)))) * (15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf - 20 * xf * Mathf.Sin(deltaf) + 20 * zf * Mathf.Cos(deltaf)) / (T * (5 * T + 16 * deltaf))
-                )));
+                ));
 
 
 
                 // This has the same structure as coordX, with the same trig argument. The same
                 // non-zero conditions apply to T and (5T+16·deltaf).
-                coordZ = (float)((1 / 60f) * (simTime * (-((1200 * Mathf.Sin(deltaf) * T * zf + 960 * Mathf.Sin(deltaf) * deltaf * zf + 1200 * Mathf.Cos(deltaf) * T * xf + 960 * Mathf.Cos(deltaf) * deltaf * xf - 1440 * xf * Mathf.Sin(deltaf) + 1440 * zf * Mathf.Cos(deltaf)) * (5 * T + deltaf) * (simTime * simTime * simTime * simTime) * Mathf.Cos(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T))) / (T * T * T * T * T * (5 * T + 16 * deltaf)) +
+                coordZ = (1 / 60f) * (simTime * (-((1200 * Mathf.Sin(deltaf) * T * zf + 960 * Mathf.Sin(deltaf) * deltaf * zf + 1200 * Mathf.Cos(deltaf) * T * xf + 960 * Mathf.Cos(deltaf) * deltaf * xf - 1440 * xf * Mathf.Sin(deltaf) + 1440 * zf * Mathf.Cos(deltaf)) * (5 * T + deltaf) * (simTime * simTime * simTime * simTime) * Mathf.Cos(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T))) / (T * T * T * T * T * (5 * T + 16 * deltaf)) +
                (3750 * Mathf.Sin(deltaf) * T * zf + 3000 * Mathf.Sin(deltaf) * deltaf * zf + 3750 * Mathf.Cos(deltaf) * T * xf + 3000 * Mathf.Cos(deltaf) * deltaf * xf - 4500 * xf * Mathf.Sin(deltaf) + 4500 * zf * Mathf.Cos(deltaf)) * (simTime * simTime * simTime) * Mathf.Cos(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)) / (T * T * T * (5 * T + 16 * deltaf)) +
                (1800 * Mathf.Sin(deltaf) * T * zf + 960 * Mathf.Sin(deltaf) * deltaf * zf + 1800 * Mathf.Cos(deltaf) * T * xf + 960 * Mathf.Cos(deltaf) * deltaf * xf - 2400 * xf * Mathf.Sin(deltaf) + 2400 * zf * Mathf.Cos(deltaf)) * (5 * T + deltaf) * (simTime * simTime) * Mathf.Cos(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)) / (T * T * T * (5 * T + 16 * deltaf)) -
                (6750 * Mathf.Sin(deltaf) * T * zf + 3600 * Mathf.Sin(deltaf) * deltaf * zf + 6750 * Mathf.Cos(deltaf) * T * xf + 3600 * Mathf.Cos(deltaf) * deltaf * xf - 9000 * xf * Mathf.Sin(deltaf) + 9000 * zf * Mathf.Cos(deltaf)) * simTime * Mathf.Cos(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T)) / (T * (5 * T + 16 * deltaf)) -
                (600 * Mathf.Sin(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T))) * (5 * Mathf.Sin(deltaf) * T * zf + 4 * Mathf.Sin(deltaf) * deltaf * zf + 5 * Mathf.Cos(deltaf) * T * xf + 4 * Mathf.Cos(deltaf) * deltaf * xf - 6 * xf * Mathf.Sin(deltaf) + 6 * zf * Mathf.Cos(deltaf)) * (simTime * simTime) / (T * T * T * (5 * T + 16 * deltaf)) +
                (180 * Mathf.Sin(simTime * (5 * (T * T) - 5 * simTime * T - simTime * deltaf) / (T * T))) * (15 * Mathf.Sin(deltaf) * T * zf + 8 * Mathf.Sin(deltaf) * deltaf * zf + 15 * Mathf.Cos(deltaf) * T * xf + 8 * Mathf.Cos(deltaf) * deltaf * xf - 20 * xf * Mathf.Sin(deltaf) + 20 * zf * Mathf.Cos(deltaf)) / (T * (5 * T + 16 * deltaf))
-                ))); //MATRICE DELLE COORDINATE Z (m ideale)
+                )); //MATRICE DELLE COORDINATE Z (m ideale)
                 // This is 5·simTime-(5T+deltaf)·simTime²/T² radians, the integral of u1 below,
                 // converted to degrees. Example: T=5, deltaf=0.5, simTime=5 gives -0.5 rad, about
                 // -28.6°.

@@ -12,7 +12,7 @@ public class ShowSliderValue : MonoBehaviour
         Text label = GetComponent<Text>();
         if (label != null)
         {
-            label.text = Mathf.RoundToInt(value * 100 - 0) + "%";
+            label.text = Mathf.RoundToInt(value * 100) + "%";
         }
     }
 }

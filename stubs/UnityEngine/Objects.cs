@@ -12,15 +12,15 @@ namespace UnityEngine
     {
         public string name;
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = (GameObject)original;
+            GameObject source = (GameObject)(Object)original;
             GameObject copy = new GameObject(source.name + "(Clone)", source.activeSelf) { tag = source.tag };
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             foreach (Component component in source.Components.Where(c => !(c is Transform)))
                 copy.Attach(component.Copy());
-            return copy;
+            return (T)(Object)copy;
         }
     }
 
