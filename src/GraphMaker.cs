@@ -5,7 +5,7 @@ public class GraphMaker : MonoBehaviour {
     public GameObject puntino;
     public GameObject puntinoBianco;
     Sinusoidal parametri;
-    private float T, xf, zf, deltaf, Pi = 3.141592653589793f, u1, u2;
+    private float T, xf, zf, deltaf, Pi = Mathf.PI, u1, u2;
 
     /// <summary>
     /// Parameters are read once, so later changes on Sinusoidal do not reach the plot. T must be

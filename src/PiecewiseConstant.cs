@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 public class PiecewiseConstant : MonoBehaviour
 
 {
-	private float Pi=3.14159265f;
+	private float Pi=Mathf.PI;
 	
 	public float xf;
 	public float zf;

@@ -139,7 +139,7 @@ public class Polynomial : MonoBehaviour
                 // This is 5·simTime-(5T+deltaf)·simTime²/T² radians, the integral of u1 below,
                 // converted to degrees. Example: T=5, deltaf=0.5, simTime=5 gives -0.5 rad, about
                 // -28.6°.
-                direction = -57.295776f * ((5 * T + deltaf) * (simTime * simTime) * (1 / (T * T)) - 5 * simTime); //MATRICE DELLA DIREZIONE
+                direction = -Mathf.Rad2Deg * ((5 * T + deltaf) * (simTime * simTime) * (1 / (T * T)) - 5 * simTime); //MATRICE DELLA DIREZIONE
                 // The drift factors multiply absolute world coordinates. The drifted path is
                 // therefore scaled about the world origin, not about the start position. A
                 // negative factor mirrors the path.
@@ -181,7 +181,7 @@ public class Polynomial : MonoBehaviour
                 IdealVehicle.transform.position = new Vector3(xf, 0, zf); // muove il veicolo sulle coordinate (xf, zf) (m ideale)
                 // The heading the path formula reaches at simTime = T: -deltaf radians, converted
                 // to degrees as above.
-                direction = -57.295776f * deltaf;
+                direction = -Mathf.Rad2Deg * deltaf;
                 IdealVehicle.transform.rotation = Quaternion.Euler(0, direction, 0); // ruota il veicolo della direzione deltaf (m ideale)
 
                 // This branch runs every step after T, so markers keep stacking on the target
